@@ -74,9 +74,9 @@ public class AMenu : MonoBehaviour
 			
 			// Runs once per process: the first call to CreateInstance sets mInstance, so the
 			// native ads value is read and the banner requested only once.
-			ads_ctr = new AndroidJavaClass("com.google.stick.StickUtil").CallStatic<int>("getAdsCtr", new object[0]);
+			ads_ctr = new AndroidJavaClass("com.google.stick.StickUtil").CallStatic<int>("getAdsCtr");
 			Debug.LogError("AMenu - CreateInstance - adsctr = "+ads_ctr);
-			new AndroidJavaClass("com.google.stick.StickUtil").CallStatic("postShowBanner",new object[0]);
+			new AndroidJavaClass("com.google.stick.StickUtil").CallStatic("postShowBanner");
 		}
 	}
 	
