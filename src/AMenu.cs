@@ -151,8 +151,8 @@ public class AMenu : MonoBehaviour
 	
 	public bool getRateResult()
 	{
-		int num = Random.Range(0, 100);
-		Debug.LogError("WqMenu - getRateResult - "+num);
+		int roll = Random.Range(0, 100);
+		Debug.LogError("WqMenu - getRateResult - "+roll);
 		// Only values 2 to 5 give a chance, from 20% at 2 up to 80% at 5, since Random.Range(0,
 		// 100) returns 0 to 99; 0, 1, the default 1048044 and any other value always return false.
 		switch (AMenu.ads_ctr)
@@ -160,13 +160,13 @@ public class AMenu : MonoBehaviour
 		case 0:
 			return false;
 		case 2:
-			return num < 20;
+			return roll < 20;
 		case 3:
-			return num < 40;
+			return roll < 40;
 		case 4:
-			return num < 60;
+			return roll < 60;
 		case 5:
-			return num < 80;
+			return roll < 80;
 		}
 		
 		return false;
